@@ -1,0 +1,13 @@
+namespace PasStrength
+{
+    /// <summary>
+    /// Interaction logic for About.xaml
+    /// </summary>
+    public partial class About : System.Windows.Window
+    {
+        public About()
+        {
+            InitializeComponent();
+        }
+    }
+}
