@@ -53,11 +53,17 @@ namespace PasStrength
             }
             else
             {
+                txtPassword.Password = ((MainViewModel)DataContext).Password;
                 txtPassword.Visibility = Visibility.Visible;
                 txtUserEntry.Visibility = Visibility.Collapsed;
                 txtPassword.Focus();
                 imgEye.Source = new BitmapImage(new Uri(@"Resources/eye-closed.png", UriKind.Relative));
             }
+        }
+
+        private void TxtPassword_PasswordChanged(object sender, RoutedEventArgs e)
+        {
+            ((MainViewModel)DataContext).Password = txtPassword.Password;
         }
 
         private void BtnHideShow_Clicked(object sender, RoutedEventArgs e)
