@@ -70,7 +70,7 @@ namespace PasStrength
         {
             // If the masked box is visible the text is currently hidden, so the click switches to
             // showing it, and vice versa.
-            bool bShow = txtPassword.Visibility == Visibility.Visible ? true : false;
+            bool bShow = txtPassword.Visibility == Visibility.Visible;
             ShowPassword(bShow);
 
             // Save writes the user-scoped setting so the choice survives a restart.
