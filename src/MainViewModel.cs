@@ -84,8 +84,6 @@ namespace PasStrength
 
             IsInDictionary = FindInDictionary();
 
-            var specialCharsCount = SpecialChars.Length;
-
             HashSet<char> symbols = new  HashSet<char>();
             HashSet<char> actualChars = new  HashSet<char>();
             foreach (var ch in _password)
@@ -119,7 +117,7 @@ namespace PasStrength
             if (hasUpperLetter) actualCharsetSize += 26;
             if (hasLowerLetter) actualCharsetSize += 26;
             if (hasDigit) actualCharsetSize += 10;
-            if (hasSpecial) actualCharsetSize += specialCharsCount;
+            if (hasSpecial) actualCharsetSize += SpecialChars.Length;
             if (hasOtherSymbol)
             {
                 var maxSymbol   = symbols.Max();
